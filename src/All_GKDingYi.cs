@@ -417,11 +417,8 @@ public class All_GKDingYi : MonoBehaviour
         {
             if (!IsUpDate_LingShi_ForWard_Speed)
             {
-                if (ForWard_Speed <= LingShi_ForWard_Speed)
-                {
-                    LingShi_ForWard_Speed = ForWard_Speed;
-                    IsUpDate_LingShi_ForWard_Speed = true;//防止多次进入判断
-                }
+                LingShi_ForWard_Speed = ForWard_Speed;
+                IsUpDate_LingShi_ForWard_Speed = true;//防止多次进入判断
             }
 
             WuDi_GameObject.SetActive(true);

@@ -13,6 +13,25 @@ public class Cube_Box : All_GKDingYi
 
     void Start()
     {
+        // The invincibility pickup is drawn once, when it appears: 1 in 3 stay before z 750 and 1
+        // in 2 after.
+        Player_Posi = GameObject.Find("Player_Posit");
+        if (Player_Posi.transform.position.z <= 750)
+        {
+            int Is_Yuan1 = Random.Range(0, 3);
+            if (tag == "Cube_WuDi" && Is_Yuan1 < 2)
+            {
+                Destroy(gameObject);
+            }
+        }
+        else
+        {
+            int Is_Yuan2 = Random.Range(0, 10);
+            if (tag == "Cube_WuDi" && Is_Yuan2 < 5)
+            {
+                Destroy(gameObject);
+            }
+        }
     }
 
     void Update()
@@ -52,25 +71,6 @@ public class Cube_Box : All_GKDingYi
             }
         }
 
-
-        // The invincibility pickup rolls every frame to be removed, 2 in 3 before z 750 and 1 in 2
-        // after, so it rarely survives more than a few frames.
-        if (Player_Posi.transform.position.z <= 750)
-        {
-            int Is_Yuan1 = Random.Range(0, 3);
-            if (tag == "Cube_WuDi" && Is_Yuan1 < 2)
-            {
-                Destroy(gameObject);
-            }
-        }
-        else
-        {
-            int Is_Yuan2 = Random.Range(0, 10);
-            if (tag == "Cube_WuDi" && Is_Yuan2 < 5)
-            {
-                Destroy(gameObject);
-            }
-        }
     }
 
     void OnTriggerEnter(Collider other)

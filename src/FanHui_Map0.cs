@@ -17,5 +17,8 @@ public class FanHui_Map0 : MonoBehaviour
     {
         // Button handler that reloads the first map scene.
         Application.LoadLevel("Map_0");
+
+        // Leaving the game-over panel ends the game over, as FanHui_Map1 does.
+        All_GKDingYi.Player_IsOver = false;
     }
 }

@@ -9,7 +9,8 @@ public class Start_Game : All_GKDingYi {
 	}
 
 	/// <summary>
-	/// Same reset as Start_Button, and it also clears IsStop.
+	/// Start_Button's reset but for Player_IsOver, which the game-over buttons clear, and it also
+	/// clears IsStop.
 	/// </summary>
 	public void StartGame (){
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -18,13 +19,26 @@ public abstract class Play
 
     protected Play()
     {
+        Restart(false, null);
+    }
+
+    /// <summary>A new start of the program, as from the command line.</summary>
+    protected void Restart(bool android, string prefs)
+    {
         foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, field.Value);
-        host = new Host(false, 1, null);
+        host = new Host(android, 1, prefs);
     }
 
     protected string Do(params string[] commands)
     {
         return string.Concat(commands.Select(host.Do));
+    }
+
+    /// <summary>Runs frames until the condition holds, at most the given number.</summary>
+    protected void WaitFor(Func<bool> condition, int frames = 3000)
+    {
+        for (int i = 0; i < frames && !condition(); i++) Do("wait 1");
+        Assert.True(condition());
     }
 
     protected static string Text(string label)
@@ -35,5 +49,18 @@ public abstract class Play
     protected static bool Shows(string name)
     {
         return GameObject.Find(name) != null;
+    }
+
+    protected static Transform Runner
+    {
+        get { return GameObject.Find("Player").transform; }
+    }
+
+    /// <summary>Puts one of Map_3's pickups on the road at z, as Floor_Create would.</summary>
+    protected static GameObject Place(int pickup, float z)
+    {
+        Transform placed = (Transform)UnityEngine.Object.Instantiate(GameObject.Find("Floor_Create").GetComponent<Floor_Create>().DaoJu_List[pickup]);
+        placed.position = new Vector3(0, 0, z);
+        return placed.gameObject;
     }
 }
