@@ -355,6 +355,7 @@ public static class Levels
         database.items.Add(Item(1, "Sword", InvBaseItem.Slot.Weapon, 1, 10));
         database.items.Add(Item(2, "Shield", InvBaseItem.Slot.Shield, 3, 8));
         database.items.Add(Item(3, "Helmet", InvBaseItem.Slot.Head, 2, 5));
+        database.items.Add(Item(4, "Axe", InvBaseItem.Slot.Weapon, 4, 12));
         GameObject hero = Obj("Hero");
         InvEquipment equipment = hero.AddComponent<InvEquipment>();
         hero.AddComponent<EquipItems>().itemIDs = new[] { 1, 2, 99 };
@@ -375,6 +376,7 @@ public static class Levels
         UIItemStorage bag = Obj("Bag", ui).AddComponent<UIItemStorage>();
         bag.maxItemCount = 4;
         bag.Replace(0, new InvGameItem(3, database.items[2]));
+        bag.Replace(1, new InvGameItem(4, database.items[3]));
         for (int i = 0; i < bag.maxItemCount; i++)
         {
             GameObject go = Obj("Bag_Slot_" + i, ui);
