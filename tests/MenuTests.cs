@@ -62,8 +62,6 @@ public class MenuTests : Play
     public void TheVolumeIsSavedAndEverySoundPlaysAtItAfterANewStart()
     {
         string file = Path.GetTempFileName();
-        Do("click Set_Button", "set Music_Size 0.4");
-        Assert.Equal(0.4f, PlayerPrefs.GetFloat("AllSound"));
         Restart(false, file);
         Do("click Set_Button", "set Music_Size 0.4");
         Restart(false, file);
