@@ -375,8 +375,8 @@ public static class Levels
         }
         UIItemStorage bag = Obj("Bag", ui).AddComponent<UIItemStorage>();
         bag.maxItemCount = 4;
-        bag.Replace(0, new InvGameItem(3, database.items[2]));
-        bag.Replace(1, new InvGameItem(4, database.items[3]));
+        bag.Replace(0, new InvGameItem(3, database.items[2]) { itemLevel = 2 });
+        bag.Replace(1, new InvGameItem(4, database.items[3]) { itemLevel = 4 });
         for (int i = 0; i < bag.maxItemCount; i++)
         {
             GameObject go = Obj("Bag_Slot_" + i, ui);

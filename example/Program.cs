@@ -125,7 +125,7 @@ public class Host
             Vector3 p = runner.transform.position;
             Animator animator = runner.GetComponent<Animator>();
             text.Append("runner: x " + Number(p.x) + " y " + Number(p.y) + " z " + Number(p.z) + ", played " + animator.state);
-            foreach (string flag in new[] { "JumpLoop", "TurnLeft", "TurnRight" }.Where(animator.GetBool)) text.Append(", " + flag);
+            foreach (string flag in new[] { "JumpLoop", "TurnLeft", "TurnRight" }.Where(animator.GetBool)) text.Append(", " + flag + " on");
             if (runner.name == "Player") text.Append(", speed " + Number(All_GKDingYi.ForWard_Speed));
             text.AppendLine();
         }
@@ -148,9 +148,9 @@ public class Host
             AudioSource source = music.GetComponent<AudioSource>();
             text.AppendLine("music: " + (source.isPlaying ? source.clip.name + " at " + Number(source.volume) : "off"));
         }
-        foreach (string sound in AudioSource.started.Where(s => !s.StartsWith("BJ_Music")))
+        foreach (IGrouping<string, string> sound in AudioSource.started.Where(s => !s.StartsWith("BJ_Music")).GroupBy(s => s))
         {
-            text.AppendLine("sound: " + sound);
+            text.AppendLine("sound: " + sound.Key + (sound.Count() > 1 ? " (" + sound.Count() + " times)" : ""));
         }
         AudioSource.started.Clear();
         return text.ToString();

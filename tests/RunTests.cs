@@ -33,7 +33,7 @@ public class RunTests : Play
         Assert.Equal(2.2f, Runner.position.x);
         Do("press D", "wait 10", "press A", "wait 10", "press A", "wait 10", "press A", "wait 10");
         Assert.Equal(-2.2f, Runner.position.x);
-        Assert.Contains("played JumpLoop, JumpLoop", Do("press W", "wait 5"));
+        Assert.Contains("played JumpLoop, JumpLoop on", Do("press W", "wait 5"));
         Assert.True(Runner.position.y > 0.3f);
         WaitFor(() => Runner.position.y == 0);
         Assert.Contains("played Roll", Do("press S"));
