@@ -169,7 +169,7 @@ public class Host
 
     static string Item(InvGameItem item)
     {
-        return item == null ? "-" : item.baseItem.name + " (" + item.quality + ", level " + item.itemLevel + ")";
+        return item == null ? "-" : item.baseItem.name + " #" + item.id + " (" + item.quality + ", level " + item.itemLevel + ")";
     }
 
     static IEnumerable<Transform> Children(string parent)

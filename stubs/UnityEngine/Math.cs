@@ -126,10 +126,5 @@ namespace UnityEngine
         {
             return generator.Next(min, max);
         }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)generator.NextDouble() * (max - min);
-        }
     }
 }
