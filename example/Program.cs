@@ -63,40 +63,46 @@ public class Host
     /// <summary>Carries out one typed command and tells what the player sees then.</summary>
     public string Do(string line)
     {
-        string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Concat(new[] { "", "", "" }).ToArray();
         string note = "";
         string level = Application.loadedLevelName;
-        switch (word.Length == 0 ? "" : word[0].ToLowerInvariant())
+        KeyCode key;
+        Vector2 to;
+        GameObject target = GameObject.Find(word[1]);
+        float value;
+        int frames;
+        switch (word[0].ToLowerInvariant())
         {
             case "press":
-                KeyCode key;
                 if (Enum.TryParse(word[1], true, out key)) Input.keys.Add(key);
                 Input.anyKeyDown = true;
                 Engine.Frame();
                 break;
             case "swipe":
+                if (!swipes.TryGetValue(word[1].ToLowerInvariant(), out to)) goto default;
                 Input.touches = new[] { new Touch { position = new Vector2(400, 400), phase = TouchPhase.Began } };
                 Engine.Frame();
-                Vector2 to = swipes[word[1].ToLowerInvariant()];
                 Input.touches = new[] { new Touch { position = new Vector2(400 + to.x, 400 + to.y), phase = TouchPhase.Ended } };
                 Engine.Frame();
                 break;
             case "click":
                 Input.anyKeyDown = true;
                 Input.mouseButtons[0] = true;
-                GameObject button = GameObject.Find(word[1]);
-                if (button != null) button.SendMessage("OnClick");
+                if (target != null) target.SendMessage("OnClick");
                 else note = "nothing to click named " + word[1] + "\n";
                 Engine.Frame();
                 break;
             case "set":
-                GameObject.Find(word[1]).GetComponent<UISlider>().value = float.Parse(word[2], CultureInfo.InvariantCulture);
+                if (target == null || target.GetComponent<UISlider>() == null || !float.TryParse(word[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value)) goto default;
+                target.GetComponent<UISlider>().value = value;
                 Engine.Frame();
                 break;
             case "wait":
-                for (int i = int.Parse(word[1]); i > 0 && Engine.running; i--) Engine.Frame();
+                if (!int.TryParse(word[1], out frames)) goto default;
+                for (; frames > 0 && Engine.running; frames--) Engine.Frame();
                 break;
             case "load":
+                if (!Engine.levels.ContainsKey(word[1])) goto default;
                 Engine.Load(word[1]);
                 Engine.Frame();
                 break;
