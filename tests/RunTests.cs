@@ -33,6 +33,8 @@ public class RunTests : Play
         Assert.Equal(2.2f, Runner.position.x);
         Do("press D", "wait 10", "press A", "wait 10", "press A", "wait 10", "press A", "wait 10");
         Assert.Equal(-2.2f, Runner.position.x);
+        Assert.DoesNotContain("played Roll", Do("press D", "press S", "wait 10"));
+        Assert.False(All_GKDingYi.Is_Rool);
         Assert.Contains("played JumpLoop, JumpLoop on", Do("press W", "wait 5"));
         Assert.True(Runner.position.y > 0.3f);
         WaitFor(() => Runner.position.y == 0);
