@@ -11,16 +11,25 @@ public static class Levels
 
     public static void Register()
     {
-        Engine.levels["Map_0"] = Menu;
-        Engine.levels["Map_1"] = Upgrades;
-        Engine.levels["Map_2"] = () => Run(false);
-        Engine.levels["Map_3"] = () => Run(true);
-        Engine.levels["Inventory"] = Inventory;
+        Engine.levels["Map_0"] = Level(Menu);
+        Engine.levels["Map_1"] = Level(Upgrades);
+        Engine.levels["Map_2"] = Level(() => Run(false));
+        Engine.levels["Map_3"] = Level(() => Run(true));
+        Engine.levels["Inventory"] = Level(Inventory);
+    }
+
+    /// <summary>A level's builder, starting with none of the old level's panels.</summary>
+    static Action Level(Action build)
+    {
+        return () =>
+        {
+            Shown.Clear();
+            build();
+        };
     }
 
     static void Menu()
     {
-        Shown.Clear();
         GameObject ui = Obj("UI Root");
         GameObject setMenu = Panel("SetMenu", ui);
         GameObject messageMenu = Panel("MessageMenu", ui);
@@ -59,7 +68,6 @@ public static class Levels
 
     static void Upgrades()
     {
-        Shown.Clear();
         GameObject runner = Obj("Runner");
         runner.AddComponent<Animator>().Play("Run");
         Player_Move_Animator intro = runner.AddComponent<Player_Move_Animator>();
@@ -96,7 +104,6 @@ public static class Levels
     /// <summary>Map_2, the tutorial, or Map_3, the endless run.</summary>
     static void Run(bool endless)
     {
-        Shown.Clear();
         GameObject player = Obj("Player", null, 0, 0, -3);
         player.tag = "Player";
         Player_Move move = player.AddComponent<Player_Move>();
@@ -350,7 +357,6 @@ public static class Levels
 
     static void Inventory()
     {
-        Shown.Clear();
         InvDatabase database = Obj("Database").AddComponent<InvDatabase>();
         database.items.Add(Item(1, "Sword", InvBaseItem.Slot.Weapon, 1, 10));
         database.items.Add(Item(2, "Shield", InvBaseItem.Slot.Shield, 3, 8));

@@ -145,7 +145,7 @@ public class Host
         Line(text, "bars", UnityEngine.Object.FindObjectsOfType<UISlider>().Select(s => s.name + " " + Number(s.value)));
         Line(text, "toggles", UnityEngine.Object.FindObjectsOfType<TweenAlpha>().Select(t => t.name + " " + (t.to == 1 ? "on" : "off")));
         Line(text, "shown", Levels.Shown.Where(go => go.activeInHierarchy)
-            .Select(go => go.name + (go.GetComponent<TweenColor>() != null && go.GetComponent<TweenColor>().to.Equals(Color.red) ? " (red)" : "")));
+            .Select(go => go.name + (go.GetComponent<TweenColor>()?.to.Equals(Color.red) == true ? " (red)" : "")));
         Line(text, "effects", UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Where(p => p.isPlaying).Select(p => p.name));
         Inventory(text);
         GameObject music = GameObject.Find("Music");
