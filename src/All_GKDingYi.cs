@@ -39,7 +39,7 @@ public class All_GKDingYi : MonoBehaviour
     float QianYiMiao_Time22;
     float QianYiMiao_Time33;
     float QianYiMiao_Time44;
-    float QianYiMiao_Coin_Box_Time;
+    public static float QianYiMiao_Coin_Box_Time;
     public static float QianYiMiao_JiaJump_Box_Time;
     public static float QianYiMiao_XiCoin_Box_Time;
     public static float QianYiMiao_FanBei_Box_Time;

@@ -50,6 +50,7 @@ public class Coin_Box : All_GKDingYi
                 }
 
                 Is_Coin_Box = true;
+                QianYiMiao_Coin_Box_Time = Time.time;
                 // Double coins give 2 per coin instead of 1.
                 if (Is_FanBei)
                 {
@@ -78,6 +79,7 @@ public class Coin_Box : All_GKDingYi
             }
 
             Is_Coin_Box = true;
+            QianYiMiao_Coin_Box_Time = Time.time;
             if (Is_FanBei)
             {
                 Coin_Num += 2;

@@ -296,6 +296,8 @@ public class ShengJi : All_GKDingYi {
 				}else if(PlayerPrefs.GetInt("Player_DengJi_Num") <= 12){
 					PlayerPrefs.SetFloat("UISlider_XiCoin_Num",0.25f);
 				}
+				PlayerPrefs.SetInt("Player_DengJi_I",Player_DengJi_I + 1);
+				PlayerPrefs.SetInt("AllCoin",PlayerPrefs.GetInt("AllCoin") - ShengJi_Coin_Num);
 			}
 		}
 	}

@@ -43,6 +43,15 @@ public class UpgradeTests : Play
         Do("click ShengJi");
         Assert.Equal(0.3355f, GameObject.Find("UISlider_FanBei_Num").GetComponent<UISlider>().value);
 
+        foreach (string bar in new[] { "XiCoin", "FanBei", "JiaJump", "WuDi" }) PlayerPrefs.SetFloat("UISlider_" + bar + "_Num", 1);
+        PlayerPrefs.SetInt("Player_DengJi_Num", 5);
+        PlayerPrefs.SetInt("Player_DengJi_I", 0);
+        PlayerPrefs.SetInt("AllCoin", 2000);
+        Do("wait 1", "click ShengJi");
+        Assert.Equal(0.3355f, GameObject.Find("UISlider_XiCoin_Num").GetComponent<UISlider>().value);
+        Assert.Equal(950, PlayerPrefs.GetInt("AllCoin"));
+        Assert.Equal("1100", Text("ShengJi_Coin"));
+
         PlayerPrefs.SetInt("Player_DengJi_Num", 13);
         Do("wait 1");
         Assert.Equal("Max", Text("Player_DengJi"));
