@@ -164,7 +164,6 @@ public class Floor_Create : All_GKDingYi {
 				IsShiLiHua = true;
 
 
-				Is_i_Jia = false;
 				if(m >= 8){
 					m = -1;
 				}else{

@@ -11,8 +11,8 @@ public class Floor_Move : All_GKDingYi {
 	/// i counts tiles placed, so the next tile goes to z = i * 32. j is the tile index scanned by
 	/// Floor_Loop.
 	/// </summary>
-	private int i = new int();
-	private int j = new int();
+	private int i;
+	private int j;
 
 	
 	private List<GameObject> Floor_Position_List = new List<GameObject> ();
