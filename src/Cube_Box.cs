@@ -18,16 +18,16 @@ public class Cube_Box : All_GKDingYi
         Player_Posi = GameObject.Find("Player_Posit");
         if (Player_Posi.transform.position.z <= 750)
         {
-            int Is_Yuan1 = Random.Range(0, 3);
-            if (tag == "Cube_WuDi" && Is_Yuan1 < 2)
+            int WuDi_Random_Num = Random.Range(0, 3);
+            if (tag == "Cube_WuDi" && WuDi_Random_Num < 2)
             {
                 Destroy(gameObject);
             }
         }
         else
         {
-            int Is_Yuan2 = Random.Range(0, 10);
-            if (tag == "Cube_WuDi" && Is_Yuan2 < 5)
+            int WuDi_Random_Num = Random.Range(0, 10);
+            if (tag == "Cube_WuDi" && WuDi_Random_Num < 5)
             {
                 Destroy(gameObject);
             }

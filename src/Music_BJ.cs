@@ -30,11 +30,9 @@ public class Music_BJ : All_GKDingYi
             }
 
 
-            TweenAlpha B_S = Audio_BJ.GetComponent<TweenAlpha>();
-
             // The toggle state is read from the tween's target alpha and truncated to an int, so
             // only 0 or 1 survive.
-            Audio_BJ_Num = (int)B_S.to;
+            Audio_BJ_Num = (int)Audio_BJ.GetComponent<TweenAlpha>().to;
 
             // Written every frame while the menu is open.
             PlayerPrefs.SetInt("BJ_Sound", Audio_BJ_Num);

@@ -29,10 +29,8 @@ public class Music_TeXiao : All_GKDingYi
                 IsDuQu_TeXiao_ONOFF = true;
             }
 
-            TweenAlpha T_S = Audio_TeXiao.GetComponent<TweenAlpha>();
-
             // A fractional alpha mid-tween is cut to an int; only the target value is used.
-            Audio_TeXiao_Num = (int)T_S.to;
+            Audio_TeXiao_Num = (int)Audio_TeXiao.GetComponent<TweenAlpha>().to;
 
             PlayerPrefs.SetInt("TeXiao_Sound", Audio_TeXiao_Num);
         }
