@@ -22,7 +22,7 @@ public class FanHui_Map1 : All_GKDingYi
 
         Player_IsOver = false;
 
-        // -1 appears to mark each timed power-up as inactive.
+        // -1 marks each timed power-up as inactive.
         JiaJump_Time = -1;
 
         XiCoin_Time = -1;
