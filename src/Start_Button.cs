@@ -23,8 +23,6 @@ public class Start_Button : All_GKDingYi {
 		WuDi_Time = -1;
 		Coin_Num = 0;
 
-		IsJiaoXue_OK = PlayerPrefs.GetInt("IsJiaoXue_OK");
-
 		if(IsJiaoXue_OK == 1){
 			Application.LoadLevel("Map_3");
 		}else{
