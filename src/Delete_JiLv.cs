@@ -28,7 +28,7 @@ public class Delete_JiLv : MonoBehaviour
         PlayerPrefs.SetInt("MaxScore", 0);
 
         //修改显示数据
-        MaxScore_Lable.text = 0.ToString();
-        MaxMi_Lable.text = 0.ToString();
+        MaxScore_Lable.text = "0";
+        MaxMi_Lable.text = "0";
     }
 }
